@@ -1,0 +1,7 @@
+namespace Jalbeno.ExportViewer
+{
+    public class ImportSettings
+    {
+        public char ValueSeparator { get; set; }
+    }
+}

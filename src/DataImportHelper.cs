@@ -13,11 +13,10 @@ using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Csv;
 using Jalbeno.Framework.Csv.MetaData;
-using Jalbeno.Framework.Xml;
 
 namespace Jalbeno.ExportViewer.Csv
 {
-    public class DataImportHelper
+    public class CsvDataImportHelper
     {
         #region Setup
 
@@ -42,10 +41,10 @@ namespace Jalbeno.ExportViewer.Csv
 
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="DataImportHelper"/> class.
+        /// Initializes a new instance of the <see cref="CsvDataImportHelper"/> class.
         /// </summary>
         /// <param name="pathToDataSource">The path to the data source.</param>
-        public DataImportHelper(string pathToDataSource)
+        public CsvDataImportHelper(string pathToDataSource)
         {
             PathToDataSource = pathToDataSource;
             CheckDataSource();
@@ -82,7 +81,7 @@ namespace Jalbeno.ExportViewer.Csv
             }
         }
 
-        ~DataImportHelper()
+        ~CsvDataImportHelper()
         {
             if (!PathIsTempFolder)
                 return;
@@ -219,7 +218,7 @@ namespace Jalbeno.ExportViewer.Csv
             bool fileExits = false;
 
             foreach (var validFile in validFilesQuery)
-                if (validFile.Name.ToLower() == XmlMetaDataFileName)
+                if (validFile.Name.ToLower() == XmlMetaDataFileName.ToLower())
                 {
                     fileExits = true;
                     break;

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DevExpress.Utils;
-using DevExpress.Utils.ToolTip;
-using DevExpress.Utils.Svg;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;

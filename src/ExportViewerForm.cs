@@ -7,7 +7,6 @@ using System.Globalization;
 using System.IO;
 
 using DevExpress.Utils;
-using DevExpress.Utils.ToolTip;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;

@@ -88,7 +88,7 @@ namespace Jalbeno.ExportViewer.Csv
                                         "jalbeno - Export Viewer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                Process.Start(fileName);
+                Tools.OpenWithDefaultProgram(fileName);
                 return;
             }
             navBarExportViewer.Tag = e.Link;

@@ -50,7 +50,7 @@ namespace Jalbeno.ExportViewer
 
         private void lblContactInformation_HyperlinkClick( object sender, HyperlinkClickEventArgs e )
         {
-            Process.Start( e.Link );
+            Tools.OpenWithDefaultProgram( e.Link );
         }
 
         #endregion

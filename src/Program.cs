@@ -1,0 +1,23 @@
+using System;
+using System.Windows.Forms;
+
+namespace Jalbeno.ExportViewer
+{
+	#region "--- Class Program ---------------------------------------------------------------------"
+	
+	internal static class Program
+	{
+		/// <summary>
+		///  The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new ExportViewerForm { UserSettings = Tools.LoadUserSettings() });
+		}
+	}
+	
+	#endregion "--- Class Program ---"
+}

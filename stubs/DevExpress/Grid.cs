@@ -154,7 +154,12 @@ namespace DevExpress.XtraGrid.Columns
             return Convert.ToString(value);
         }
 
-        private void Invalidate() => TableColumn?.DataGridView?.Invalidate();
+        /// <summary>The find text matches what the cells show, so a column shown in a table has its rows listed again.</summary>
+        private void Invalidate()
+        {
+            if (TableColumn?.DataGridView != null)
+                View.LoadRows();
+        }
     }
 }
 
@@ -500,7 +505,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>Lists the rows that the find text keeps, in the order of the DataView.</summary>
-        private void LoadRows()
+        internal void LoadRows()
         {
             if (m_dataView == null || m_table.ColumnCount == 0)
                 return;

@@ -157,13 +157,15 @@ namespace Jalbeno.ExportViewer.Tests
             using (ExportViewerForm form = ShowForm())
             {
                 CsvUserControl csv = Open(form);
+                DataGridView table = Find<DataGridView>(csv);
+                Find<TextBox>(table.Parent).Text = "fin";
                 form.btnDe.PerformClick();
                 Assert.Equal("de", Thread.CurrentThread.CurrentUICulture.Name);
                 Assert.Equal(new[] { "Aufträge", "Kunden" }, Links(Find<NavBarControl>(csv).Groups[0]));
-                DataGridView table = Find<DataGridView>(csv);
                 Assert.Equal("Kunden (customers.csv)", ViewCaption(table));
                 Assert.Equal(new[] { "Id", "Firmenname", "Land" }, table.Columns.Cast<DataGridViewColumn>().Take(3).Select(c => c.HeaderText));
-                Assert.Equal("Deutschland", Cell(table, 2, 0));
+                Assert.Equal(new[] { "Finnland" }, Column(table, 2));
+                Assert.True(table.Columns[2].Width > TextRenderer.MeasureText("Finnland", table.Font).Width);
                 Click(table, 0, 0);
                 Assert.Equal("Aufträge", Find<TabControl>(csv).TabPages[0].Text);
                 Assert.Equal("de", Tools.LoadUserSettings().UICulture);

@@ -72,6 +72,10 @@ namespace Jalbeno.ExportViewer.Csv
                 {
                     break;
                 }
+                catch (UnauthorizedAccessException)
+                {
+                    break;
+                }
                 catch (IOException)
                 {
                     System.Threading.Thread.Sleep(50);
@@ -93,8 +97,7 @@ namespace Jalbeno.ExportViewer.Csv
 
         private void CheckPathExistence()
         {
-            if ((File.GetAttributes(PathToDataSource) &
-                 FileAttributes.Directory) != FileAttributes.Directory)
+            if (!Directory.Exists(PathToDataSource))
             {
                 if (File.Exists(PathToDataSource))
                     PathIsExisting = true;
@@ -133,7 +136,14 @@ namespace Jalbeno.ExportViewer.Csv
             string tempFolderName = GetAvailableFolderName(tempPath, "TempFilesExportViewer");
             string fullTempPath = Path.Combine(tempPath, tempFolderName);
 
-            Tools.UnzipDataSourceToDirectory(PathToDataSource, fullTempPath);
+            try
+            {
+                Tools.UnzipDataSourceToDirectory(PathToDataSource, fullTempPath);
+            }
+            catch (ZipException)
+            {
+                // no archive: nothing is unpacked, so the data source holds no valid data
+            }
 
             PathToDataSource = fullTempPath;
             PathIsTempFolder = true;

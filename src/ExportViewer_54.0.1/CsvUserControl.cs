@@ -48,7 +48,7 @@ namespace Jalbeno.ExportViewer.Csv
                 Dock = DockStyle.Fill;
                 CreateNavBarItems();
                 RefreshGrid();
-                navBarExportViewer.Groups[0].VisibleItemLinks[0].PerformClick();
+                navBarExportViewer.Groups.Cast<NavBarGroup>().First(g => g.VisibleItemLinks.Count > 0).VisibleItemLinks[0].PerformClick();
             }
         }
 
@@ -427,14 +427,14 @@ namespace Jalbeno.ExportViewer.Csv
 
         void menuItemCopy_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText((gridControl.FocusedView as GridView).GetFocusedDisplayText());
+            Clipboard.SetDataObject((gridControl.FocusedView as GridView).GetFocusedDisplayText());
         }
 
         void gridControl_KeyDown(object sender, KeyEventArgs e)
         {
             if(e.Control && e.KeyCode == Keys.C)
             {
-                Clipboard.SetText((gridControl.FocusedView as GridView).GetFocusedDisplayText());
+                Clipboard.SetDataObject((gridControl.FocusedView as GridView).GetFocusedDisplayText());
                 e.Handled = true;
             }
         }
@@ -450,7 +450,7 @@ namespace Jalbeno.ExportViewer.Csv
                 return;
             GridColumn column = info.Column;
             DataView dataView = (info.View.DataSource as DataView);
-            object value = dataView[info.RowHandle][column.AbsoluteIndex];
+            object value = info.View.GetRowCellValue(info.RowHandle, column);
             e.Info = new ToolTipControlInfo(dataView, value.ToString());
         }        
     }

@@ -471,10 +471,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             return cell == null ? string.Empty : GetDisplayText(m_rows[cell.RowIndex], ColumnAt(cell.ColumnIndex));
         }
 
+        public object GetRowCellValue(int rowHandle, GridColumn column) => m_dataView[rowHandle][column.FieldName];
+
         private GridColumn ColumnAt(int index) => (GridColumn)m_table.Columns[index].Tag;
 
-        private string GetDisplayText(int rowHandle, GridColumn column) =>
-            column.GetDisplayText(m_dataView[rowHandle][column.FieldName]);
+        private string GetDisplayText(int rowHandle, GridColumn column) => column.GetDisplayText(GetRowCellValue(rowHandle, column));
 
         private void UpdateLayout()
         {

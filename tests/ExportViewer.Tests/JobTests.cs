@@ -64,6 +64,7 @@ namespace Jalbeno.ExportViewer.Tests
                 Assert.Equal("Customers (customers.csv)", ViewCaption(table));
                 Assert.Equal(new[] { "1", "Müller, Anna", "Germany", "01.04.2019", "True" }, Row(table, 0));
                 Assert.Equal(ExportDir, Tools.LoadUserSettings().LastCsvDirectory);
+                Assert.Equal("bjbNotes.csv", ViewCaption(Find<DataGridView>(Open(form, Path.Combine(DataDir, "bjbOnly")))));
             }
         }
 
@@ -102,6 +103,7 @@ namespace Jalbeno.ExportViewer.Tests
                 {
                     CsvUserControl csv = Open(form);
                     Assert.Equal("|No valid data found.", OpenFolder(form, empty).Last());
+                    Assert.Equal("|No valid data found.", OpenFolder(form, empty + "gone").Last());
                     Assert.Same(csv, All<CsvUserControl>(form).Single());
                     Assert.False(csv.IsDisposed);
                 }
@@ -210,6 +212,10 @@ namespace Jalbeno.ExportViewer.Tests
                 Rectangle header = table.GetCellDisplayRectangle(1, -1, false);
                 Raise(table, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, header.X + 5, header.Y + 5, 0));
                 Assert.False(menu.Items.Single(i => GridStringId.MenuColumnClearSorting.Equals(i.Tag)).Visible);
+                DataGridView notes = Find<DataGridView>(Open(form, Path.Combine(DataDir, "bjbOnly")));
+                notes.CurrentCell = notes[1, 0];
+                Raise(notes, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                Assert.Equal("", Clipboard.GetText());
             }
         }
 

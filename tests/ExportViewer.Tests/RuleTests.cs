@@ -127,10 +127,12 @@ namespace Jalbeno.ExportViewer.Tests
         [Theory]
         [InlineData("")]
         [InlineData("exportSettings.txt")]
+        [InlineData("exportSettings.zip")]
         public void FolderWithoutCsvAndFileThatIsNoZipHaveNoValidData(string name)
         {
             string dir = NewTempDir();
             File.Copy(Path.Combine(ExportDir, "exportSettings.txt"), Path.Combine(dir, "exportSettings.txt"));
+            File.Copy(Path.Combine(ExportDir, "exportSettings.txt"), Path.Combine(dir, "exportSettings.zip"));
             try
             {
                 Assert.False(new CsvDataImportHelper(Path.Combine(dir, name)).PathContainsValidData);

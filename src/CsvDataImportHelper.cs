@@ -225,16 +225,16 @@ namespace Jalbeno.ExportViewer.Csv
                 where fileInfo.Extension == ".xml"
                 select fileInfo;
 
-            bool fileExits = false;
+            bool fileExists = false;
 
             foreach (var validFile in validFilesQuery)
                 if (validFile.Name.ToLower() == XmlMetaDataFileName.ToLower())
                 {
-                    fileExits = true;
+                    fileExists = true;
                     break;
                 }
 
-            if (!fileExits)
+            if (!fileExists)
                 Console.WriteLine(string.Format(Resources.DataImportHelper_CheckDataSourceForValidData_FileNotFound, XmlMetaDataFileName));
 
             PathContainsValidData = true;
@@ -375,8 +375,8 @@ namespace Jalbeno.ExportViewer.Csv
         /// <param name="table">The table.</param>
         private void AddColumnsToTable(DataTableWithMetaData table)
         {
-            var firstFile = m_csvData.Where(csv => csv.CsvFileName == table.TableName).Select(csv => csv.ReadHeaderRecord()).FirstOrDefault();
-            foreach (var columnName in firstFile)
+            var headerRecord = m_csvData.Where(csv => csv.CsvFileName == table.TableName).Select(csv => csv.ReadHeaderRecord()).FirstOrDefault();
+            foreach (var columnName in headerRecord)
                 table.Columns.Add(CreateDataColumnWithMetaData(columnName, table));
         }
 
@@ -387,7 +387,7 @@ namespace Jalbeno.ExportViewer.Csv
         /// <returns></returns>
         private void AddDataToTable(DataTableWithMetaData table)
         {
-            var csvFile = m_csvData.Where(csv => csv.CsvFileName == table.TableName).Select(csv => csv).FirstOrDefault();
+            var csvFile = m_csvData.Where(csv => csv.CsvFileName == table.TableName).FirstOrDefault();
             while (csvFile.HasMoreRecords)
             {
                 var rowValues = csvFile.ReadDataRecord();
@@ -413,16 +413,16 @@ namespace Jalbeno.ExportViewer.Csv
         {
             m_metaData = GetMetaDataFromDataSource();
             var csvFileNames = GetCsvFileNames();
-            var exportSettings = Tools.LoadImportSettings();
-            if (exportSettings == null)
+            var importSettings = Tools.LoadImportSettings();
+            if (importSettings == null)
                 return;
-            if (exportSettings.ValueSeparator == 0)
-                exportSettings.ValueSeparator = ',';
+            if (importSettings.ValueSeparator == 0)
+                importSettings.ValueSeparator = ',';
             foreach (string csvFileName in csvFileNames)
             {
                 var file = new ExportViewerCsvReader(Path.Combine(PathToDataSource, csvFileName))
                 {
-                    ValueSeparator = exportSettings.ValueSeparator
+                    ValueSeparator = importSettings.ValueSeparator
                 };
                 m_csvData.Add(file);
             }
@@ -436,7 +436,7 @@ namespace Jalbeno.ExportViewer.Csv
             m_metaData.CsvFiles =
                 m_metaData.CsvFiles
                     .Where(c => c.Name.Equals(
-                        m_csvData.ToList().Select(t => t.CsvFileName).FirstOrDefault(s => s.ToLower() == c.Name.ToLower()),
+                        m_csvData.Select(t => t.CsvFileName).FirstOrDefault(s => s.ToLower() == c.Name.ToLower()),
                         StringComparison.OrdinalIgnoreCase))
                     .ToArray();
         }

@@ -46,13 +46,13 @@ namespace Jalbeno.ExportViewer.Csv
                     csvRelation = csvRelation
                 };
 
-            foreach (var csvRelationsWithInformation2 in csvRelationsWithInformation)
+            foreach (var csvRelationWithInformation in csvRelationsWithInformation)
             {
-                string tableChild = csvRelationsWithInformation2.csvFile.Name;
-                string colChild = csvRelationsWithInformation2.csvColumn.Name;
-                string tableMaster = csvRelationsWithInformation2.csvRelation.CsvFile;
-                string colMaster = csvRelationsWithInformation2.csvRelation.Column;
-                string displayFormat = csvRelationsWithInformation2.csvRelation.DisplayFormat;
+                string tableChild = csvRelationWithInformation.csvFile.Name;
+                string colChild = csvRelationWithInformation.csvColumn.Name;
+                string tableMaster = csvRelationWithInformation.csvRelation.CsvFile;
+                string colMaster = csvRelationWithInformation.csvRelation.Column;
+                string displayFormat = csvRelationWithInformation.csvRelation.DisplayFormat;
 
                 string relName = CreateRelationName(tableMaster, tableChild, colChild);
                 var relation = CreateRelation(tableMaster, tableChild, relName, colMaster, displayFormat, colChild);
@@ -68,13 +68,12 @@ namespace Jalbeno.ExportViewer.Csv
             string str = tableMaster.Substring(0, tableMaster.Length - 4).UpperFirstChar();
             relName.Append(str);
             str = tableChild.Substring(0, tableChild.Length - 4).UpperFirstChar();
-            str.UpperFirstChar();
             relName.Append(str);
             relName.Append(colChild);
             return relName.ToString();
         }
 
-        private string CreateRelationLacalizedName()
+        private string CreateRelationLocalizedName()
         {
             return string.Empty;
         }

@@ -36,9 +36,9 @@ namespace Jalbeno.ExportViewer
             {
                 // the contact information label's location is corrected on every layout
                 // so that it stays under the close button
-                int correcctedX = lblContactInformation.Location.X;
-                int correcctedY = btnClose.Bottom - lblContactInformation.Height;
-                lblContactInformation.Location = new Point(correcctedX, correcctedY);
+                int correctedX = lblContactInformation.Location.X;
+                int correctedY = btnClose.Bottom - lblContactInformation.Height;
+                lblContactInformation.Location = new Point(correctedX, correctedY);
             }
 
             base.OnLayout(levent);

@@ -81,7 +81,7 @@ namespace Jalbeno.ExportViewer.Csv
         {
             if (e.Link.Item.Name == "ExportSettings")
             {
-                String fileName = Path.Combine(m_csvDataSource.PathToDataSource, "exportSettings.txt");
+                String fileName = Path.Combine(m_csvDataSource.PathToDataSource, CsvDataImportHelper.exportSettingsFileName);
                 if (!File.Exists(fileName))
                 {
                     XtraMessageBox.Show(Resources.CsvUserControl_NoSettingsFileFound,
@@ -159,10 +159,10 @@ namespace Jalbeno.ExportViewer.Csv
             DataTable dtUnderlying = m_dsImport.Tables[tableName];
             foreach (ExportViewerDataRelation tableRelation in GetTableRelations(tableName))
             {
-                GridColumn extension = view.Columns
+                GridColumn relationColumn = view.Columns
                                                 .Where(col => col.FieldName == tableRelation.ChildColumns[0].ColumnName)
                                                 .FirstOrDefault();
-                EditColumnDisplayMember(extension, tableRelation);                
+                EditColumnDisplayMember(relationColumn, tableRelation);                
             }
 
             foreach (DataColumnWithMetaData dColumn in dtUnderlying.Columns)
@@ -252,7 +252,6 @@ namespace Jalbeno.ExportViewer.Csv
             {
                 view.Columns
                     .Where(col => col.FieldName == dColumn.ColumnName)
-                    .Select(col => col)
                     .FirstOrDefault().Caption = dColumn.GetLocalizedName(ci);
             }
         }
@@ -404,7 +403,7 @@ namespace Jalbeno.ExportViewer.Csv
         {
             if(e.MenuType == GridMenuType.Column)
             {
-                DXMenuItem menuItemClearSorting = ((DXSubMenuItem)e.Menu).Items
+                DXMenuItem menuItemClearSorting = e.Menu.Items
                     .OfType<DXMenuItem>()
                     .Where(i => (GridStringId)Enum.Parse(typeof(GridStringId), i.Tag.ToString()) == GridStringId.MenuColumnClearSorting)
                     .FirstOrDefault();
@@ -419,8 +418,8 @@ namespace Jalbeno.ExportViewer.Csv
                 DXMenuItem menuItemCopyToClipboard = new DXMenuItem(Resources.CsvUserControl_CopyMenuItemText);
                 menuItemCopyToClipboard.Image = m_parentForm.SharedImageCollection.GetImage("copy_16x16.png");
 
-                int addedItemIndex = ((DXSubMenuItem)e.Menu).Items.Add(menuItemCopyToClipboard);
-                ((DXSubMenuItem)e.Menu).Items[addedItemIndex].Tag = menuItemCopyToClipboard;
+                int addedItemIndex = e.Menu.Items.Add(menuItemCopyToClipboard);
+                e.Menu.Items[addedItemIndex].Tag = menuItemCopyToClipboard;
                 menuItemCopyToClipboard.Click += menuItemCopy_Click;
             }
         }

@@ -531,7 +531,7 @@ namespace Jalbeno.ExportViewer
 				
 				#endregion "--- PanelControl ---"
 				#endregion "--- New ---"
-				#region "--- ExportViewerDialog ---"
+				#region "--- ExportViewerForm ---"
 				
 				resources.ApplyResources(this, "$this");
 				this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -542,10 +542,10 @@ namespace Jalbeno.ExportViewer
 				this.Ribbon = this.ribbon;
 				this.StatusBar = this.ribbonStatusBar;
 			
-				this.Load += new System.EventHandler(this.ExportViewerDialog_Load);
-				this.Shown += new System.EventHandler(this.ExportViewerDialog_Shown);
+				this.Load += new System.EventHandler(this.ExportViewerForm_Load);
+				this.Shown += new System.EventHandler(this.ExportViewerForm_Shown);
 				
-				#endregion "--- ExportViewerDialog ---"
+				#endregion "--- ExportViewerForm ---"
 				
 				#region "--- Resume Layout ---"
 			

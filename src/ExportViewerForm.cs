@@ -17,7 +17,7 @@ using Jalbeno.ExportViewer.Xml;
 
 namespace Jalbeno.ExportViewer
 {
-	#region "--- Class ExportViewerDialog ---------------------------------------------------------"
+	#region "--- Class ExportViewerForm -----------------------------------------------------------"
 	
 	public partial class ExportViewerForm : RibbonForm
 	{
@@ -65,7 +65,7 @@ namespace Jalbeno.ExportViewer
 			btnEn.PerformClick();
 		}
 				
-		private void ExportViewerDialog_Load(object sender, EventArgs e)
+		private void ExportViewerForm_Load(object sender, EventArgs e)
 		{
 			this.SetLanguageToDefaultSystemLanguage();
 			this.barCheckItemCsvFindPanel.Checked = this.UserSettings.ShowCsvFindPanel;
@@ -206,7 +206,7 @@ namespace Jalbeno.ExportViewer
 			Tools.SaveUserSettings(this.UserSettings);
 		}
 		
-		private void ExportViewerDialog_Shown(object sender, EventArgs e)
+		private void ExportViewerForm_Shown(object sender, EventArgs e)
 		{
 			m_isInitializing = false;
 		}
@@ -236,5 +236,5 @@ namespace Jalbeno.ExportViewer
       #endregion "--- Fields ---"
 	}
 	
-	#endregion "--- Class ExportViewerDialog ---"
+	#endregion "--- Class ExportViewerForm ---"
 }

@@ -24,7 +24,7 @@ namespace Jalbeno.ExportViewer.Tests
     public class JobTests
     {
         [Fact]
-        public void Job01_StartShowsSplashThenMaximizedWindowWithCsvPageMenuAndLanguage()
+        public void StartShowsSplashThenMaximizedWindowWithCsvPageMenuAndLanguage()
         {
             Tools.SaveUserSettings(new ExportViewerUserSettings { ShowCsvFindPanel = false });
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("fi-FI");
@@ -48,7 +48,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job02_OpenFolderListsTablesAndShowsFirstTableTypedAndLocalized()
+        public void OpenFolderListsTablesAndShowsFirstTableTypedAndLocalized()
         {
             using (ExportViewerForm form = ShowForm(settings: new ExportViewerUserSettings { LastCsvZipFile = Path.Combine(ExportDir, "last.zip") }))
             {
@@ -69,7 +69,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job03_OpenArchiveUnpacksToNewTempFolderAndShowsIt()
+        public void OpenArchiveUnpacksToNewTempFolderAndShowsIt()
         {
             string zip = Path.Combine(DataDir, "export.zip");
             using (ExportViewerForm form = ShowForm(settings: new ExportViewerUserSettings { LastCsvDirectory = DataDir }))
@@ -94,7 +94,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job04_FolderWithoutCsvShowsNoValidDataAndKeepsOpenGrid()
+        public void FolderWithoutCsvShowsNoValidDataAndKeepsOpenGrid()
         {
             string empty = NewTempDir();
             try
@@ -115,7 +115,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job05_NavBarLinkShowsItsTableAndTurnsRed()
+        public void NavBarLinkShowsItsTableAndTurnsRed()
         {
             using (ExportViewerForm form = ShowForm())
             {
@@ -131,7 +131,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job06_ExpandingRowShowsChildRowsPerRelationAndNoExpanderWithoutChildren()
+        public void ExpandingRowShowsChildRowsPerRelationAndNoExpanderWithoutChildren()
         {
             using (ExportViewerForm form = ShowForm())
             {
@@ -154,7 +154,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job07_LanguageSwitchRedrawsCaptionsAndIsSaved()
+        public void LanguageSwitchRedrawsCaptionsAndIsSaved()
         {
             using (ExportViewerForm form = ShowForm())
             {
@@ -175,7 +175,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job08_PanelOptionsShowOrHidePanelsInEveryViewAndAreSaved()
+        public void PanelOptionsShowOrHidePanelsInEveryViewAndAreSaved()
         {
             using (ExportViewerForm form = ShowForm())
             {
@@ -195,7 +195,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job09_CopyFromRowMenuAndCtrlCAndNoClearSortingInColumnMenu()
+        public void CopyFromRowMenuAndCtrlCAndNoClearSortingInColumnMenu()
         {
             using (ExportViewerForm form = ShowForm())
             {
@@ -220,7 +220,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job10_HoveringCellShowsItsRawValue()
+        public void HoveringCellShowsItsRawValue()
         {
             using (ExportViewerForm form = ShowForm())
             {
@@ -235,7 +235,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job11_ExportSettingsLinkOpensSettingsFileWithDefaultProgram()
+        public void ExportSettingsLinkOpensSettingsFileWithDefaultProgram()
         {
             using (ExportViewerForm form = ShowForm())
             {
@@ -247,7 +247,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job12_InfoShowsAboutWithVersionItsLinkOpensAndCloseClosesIt()
+        public void InfoShowsAboutWithVersionItsLinkOpensAndCloseClosesIt()
         {
             var shown = new List<string>();
             RunProgram(form =>
@@ -266,7 +266,7 @@ namespace Jalbeno.ExportViewer.Tests
         }
 
         [Fact]
-        public void Job13_ExitEndsTheProgram()
+        public void ExitEndsTheProgram()
         {
             int exitCode = RunProgram(form =>
             {
